@@ -58,13 +58,12 @@ namespace JetIsland_BlankMod
             }
             if (allBulletsLethal)
             {
-                // The loop does not break after a respawn, so several vectors over the limit call
-                // Respawn more than once in one frame.
                 for (int i = 0; i < PlayerBody.blowbackCalcVectors.Length; i++)
                 {
                     if (PlayerBody.blowbackCalcVectors[i].magnitude > PlayerBody.localPlayer.particles.blowbackForceToShatterScreen)
                     {
                         PlayerBody.localPlayer.Respawn();
+                        break;
                     }
                 }
             }
