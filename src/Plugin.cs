@@ -48,10 +48,9 @@ namespace JetIsland_BlankMod
             {
                 return;
             }
-            float hardestHitForce = -0.5f;
-            // The -0.5f start is always overwritten here; the cast throws if the reflected field
+            // The cast throws if the reflected field
             // is missing or not a float, since unboxing needs the exact type.
-            hardestHitForce = (float)ReflectionUtil.GetInstanceField(typeof(PlayerBody), PlayerBody.localPlayer, "hardestHitForce");
+            float hardestHitForce = (float)ReflectionUtil.GetInstanceField(typeof(PlayerBody), PlayerBody.localPlayer, "hardestHitForce");
             if((SuperFastCrashLethal) && (hardestHitForce > PlayerBody.localPlayer.particles.speedSuperFastCrash))
             {
                 PlayerBody.localPlayer.Respawn();
